@@ -1,14 +1,11 @@
 using UnityEngine;
 using System;
 using System.Text;
-using dradevan.Tool.Health;
 using System.Collections.Generic;
 using System.Linq;
 using BelvaLixLibrary;
-using GameRanking.Pack;
 using System.Xml.Serialization;
 using dradevan.Tools;
-using FingerSdk;
 using Debug = dradevan.Tools.Debug;
 
 public class Text
