@@ -51,7 +51,11 @@ public class DailyMissionTests {
 	[Fact]
 	public void MissionsSaveAndLoad() {
 		Game.Start();
+		Game.Restart();									/// created, not yet saved in full.
 		MissionData data = GodBLL.missionData;
+		data.AddOtherCount(CountType.TiaoYue, 2);
+		Assert.True(data.arrCurrentMissionData[0].attrFinish);
+
 		data.SetNewMission(data.GetNewMission(0, 12), 0);
 		data.SetNewMission(null, 2);
 		data.AddOtherCount(CountType.TiaoYue, 3);

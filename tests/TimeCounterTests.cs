@@ -83,13 +83,16 @@ public class TimeCounterTests {
 
 		key = TimeCounter.AddTimeData(0.2f, Call, null, false);
 		TimeCounter.ClearTimeData(key);
+		key = TimeCounter.AddTimeData(key, 0.2f, Call, null, false);		/// cleared: a new timer.
+		Game.RunFrames(0.4);
+		Assert.Equal(2, listCall.Count);
 		int now = TimeCounter.AddTimeData(5f, Call, null, false);
 		TimeCounter.ClearTimeDataAndCallback(now);
-		Assert.Equal(2, listCall.Count);
+		Assert.Equal(3, listCall.Count);
 		int all = TimeCounter.AddTimeData(0.2f, Call, null, false);
 		TimeCounter.Clear();
 		Game.RunFrames(0.4);
-		Assert.Equal(2, listCall.Count);
+		Assert.Equal(3, listCall.Count);
 		Assert.False(TimeCounter.ContainsKey(key) || TimeCounter.ContainsKey(now) || TimeCounter.ContainsKey(all));
 	}
 

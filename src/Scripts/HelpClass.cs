@@ -753,7 +753,7 @@ public class Read_Data_33
 				daoJu_Node.jinbi_up = TongJi_JinBi_Up( data[i , 8] );
 				//时间变化需要转换
 				daoJu_Node.timeDelay = TongJi_TimeDelay( data[i , 9] );
-                daoJu_Node.timeDelay_LevelUp = float.Parse(data[i, 11]);
+                daoJu_Node.timeDelay_LevelUp = float.Parse(data[i, 11], System.Globalization.CultureInfo.InvariantCulture);
             }
 
 			if( daoJu_Node.iType == 5)
@@ -843,7 +843,7 @@ public class Read_Data_33
 		
 		for(int i = 0 ; i < s_temp.Length ; i++)
 		{
-			f_temp[i] = float.Parse(s_temp[i]);
+			f_temp[i] = float.Parse(s_temp[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 		return f_temp;
 	}

@@ -55,7 +55,7 @@ public class TimeCounter : MonoBehaviour
     
     public static void ClearTimeDataAndCallback(int key)
     {
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key));
+        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
 
         if (data != null)
         {
@@ -201,7 +201,7 @@ public class TimeCounter : MonoBehaviour
             return key;
         }
 
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key));
+        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
         
         if (data != null)
         {
@@ -220,7 +220,7 @@ public class TimeCounter : MonoBehaviour
             return key;
         }
 
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key));
+        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
         
         if (data != null)
         {
@@ -243,7 +243,7 @@ public class TimeCounter : MonoBehaviour
             return key;
         }
 
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key));
+        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
         
         if (data != null)
         {
@@ -430,6 +430,10 @@ public class TimeCounter : MonoBehaviour
         i = listData.Count - 1;
         for (; i >= 0; --i)
         {
+            if (i >= listData.Count)        //回调中已清空
+            {
+                continue;
+            }
             data = listData[i];
             if (data.IsTimeOut())
             {

@@ -1164,6 +1164,7 @@ public class MissionData {
 						if ( con != null ) {
 							con.attrFinish = finish == 1;
 							con.dataMission = new CollectData();
+							AddCollectDataToList(con.dataMission);
 							arrCurrentMissionData[index] = con;
 						}
 					}
