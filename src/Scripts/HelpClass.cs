@@ -682,7 +682,6 @@ public class Read_Data_33
 	private void MissionOtherData(string[,] data)
 	{
 		int hang = data.GetLength(0);
-		int lie = data.GetLength(1);
 		System.Text.StringBuilder builder = new System.Text.StringBuilder();
 		for(int i = 0 ; i < hang ; i++)
 		{
@@ -723,7 +722,6 @@ public class Read_Data_33
 	private void TongJi(string[,] data)
 	{
 		int hang = data.GetLength(0);
-		int lie = data.GetLength(1);
 		Text.arrItemName = new string[hang];
         Text.arrItemMiaoShu = new string[hang];
         Text.arrItemIconName = new string[hang];
@@ -747,7 +745,7 @@ public class Read_Data_33
             Text.arrItemIconName[i] = daoJu_Node.iconName;
 			
 			
-			if(daoJu_Node.iType == 1)                
+			if(daoJu_Node.iType == (int)Enum_TypeData.道具_升级类型)                
 			{
 				//金币类型需要转换
 				daoJu_Node.jinbi_up = TongJi_JinBi_Up( data[i , 8] );
@@ -756,7 +754,7 @@ public class Read_Data_33
                 daoJu_Node.timeDelay_LevelUp = float.Parse(data[i, 11], System.Globalization.CultureInfo.InvariantCulture);
             }
 
-			if( daoJu_Node.iType == 5)
+			if( daoJu_Node.iType == (int)Enum_TypeData.道具_试用人物)
 			{
 				daoJu_Node.times_shiyong = int.Parse( data[i , 9] );
 				daoJu_Node.roleType_level = data[i , 12];
@@ -766,7 +764,7 @@ public class Read_Data_33
 				daoJu_Node.text_piaoZi = string.Empty;
 				daoJu_Node.text_piaoZi = s_temp [0] + daoJu_Node.times_shiyong + s_temp [1];
 			}
-			else if(daoJu_Node.iType == 3)               
+			else if(daoJu_Node.iType == (int)Enum_TypeData.道具_礼包类型)               
 			{
 				TongJi_LiBao(daoJu_Node, data[i , 6], data);
 			}
@@ -778,13 +776,13 @@ public class Read_Data_33
 	{
 		string[] s_temp;
 
-		if( str.Split(new char[]{','}) == null )
+		if( str.Split(new char[]{cut_2}) == null )
 		{
 			s_temp = new string[1];
 		}
 		else
 		{
-			s_temp = str.Split(new char[]{','});
+			s_temp = str.Split(new char[]{cut_2});
 		}
 		node.id_libao = new string[s_temp.Length];
 		node.num_libao = new int[s_temp.Length];
@@ -792,7 +790,7 @@ public class Read_Data_33
 		
 		for(int i = 0 ; i < s_temp.Length ; i++)
 		{			
-			string[] s_temp2 = s_temp[i].Split( new char[]{'*'} );
+			string[] s_temp2 = s_temp[i].Split( new char[]{cut_1} );
 			node.id_libao[i] = s_temp2[0];
 			node.num_libao[i] = int.Parse( s_temp2[1] );
 			
@@ -826,7 +824,7 @@ public class Read_Data_33
 	
 	private int[] TongJi_JinBi_Up(string str)
 	{
-		string[] s_temp = str.Split(new char[]{'*'});
+		string[] s_temp = str.Split(new char[]{cut_1});
 		int[] i_temp = new int[s_temp.Length];
 		
 		for(int i = 0 ; i < s_temp.Length ; i++)
@@ -838,7 +836,7 @@ public class Read_Data_33
 	
 	private float[] TongJi_TimeDelay(string str)
 	{
-		string[] s_temp = str.Split(new char[]{'*'});
+		string[] s_temp = str.Split(new char[]{cut_1});
 		float[] f_temp = new float[s_temp.Length];
 		
 		for(int i = 0 ; i < s_temp.Length ; i++)
