@@ -412,8 +412,7 @@ public class TimeCounter : MonoBehaviour
 		        
         //处理删除数据队列
         TimeData data = null;
-        int i = 0;
-        i = listDeleBuffer.Count - 1;
+        int i = listDeleBuffer.Count - 1;
         for (; i >= 0; --i)
         {
             data = listDeleBuffer[i];

@@ -840,11 +840,11 @@ public class MissionData {
 		}
 
 		if ( !showAll ) {		/// 非必要时不显示.
-			switch ( (int)con.type ) {
-				case (int)MissionCondition.missionType.ManXueTongGuan:
-				case (int)MissionCondition.missionType.SunXueYiDi:
-				case (int)MissionCondition.missionType.JiShaBOSS:
-				case (int)MissionCondition.missionType.JiShaBOSS_Time: {
+			switch ( con.type ) {
+				case MissionCondition.missionType.ManXueTongGuan:
+				case MissionCondition.missionType.SunXueYiDi:
+				case MissionCondition.missionType.JiShaBOSS:
+				case MissionCondition.missionType.JiShaBOSS_Time: {
 					return string.Empty;
 				}
 			}
@@ -1032,12 +1032,12 @@ public class MissionData {
 		}
 
 		if ( !showAll ) {		/// 非必要时不显示.
-			switch ( (int)con.type ) {
-				case (int)MissionCondition.missionType.TongGuanShiJian:
-				case (int)MissionCondition.missionType.ManXueTongGuan:
-				case (int)MissionCondition.missionType.SunXueYiDi:
-				case (int)MissionCondition.missionType.JiShaBOSS:
-				case (int)MissionCondition.missionType.JiShaBOSS_Time: {
+			switch ( con.type ) {
+				case MissionCondition.missionType.TongGuanShiJian:
+				case MissionCondition.missionType.ManXueTongGuan:
+				case MissionCondition.missionType.SunXueYiDi:
+				case MissionCondition.missionType.JiShaBOSS:
+				case MissionCondition.missionType.JiShaBOSS_Time: {
 					return string.Empty;
 				}
 			}
@@ -1542,7 +1542,7 @@ public class MissionData {
 			}
 		} else {
 			if ( iValue >= con.iConditionNum ) {
-				sb.Append("[00ff00]" + iValue + "[-]");		/// ConstValue.strColor_green
+				sb.Append(ConstValue.strColor_green + iValue + "[-]");
 			} else {
 				sb.Append(ConstValue.strColor_red + iValue + "[-]");
 			}
