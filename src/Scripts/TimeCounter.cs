@@ -55,7 +55,7 @@ public class TimeCounter : MonoBehaviour
     
     public static void ClearTimeDataAndCallback(int key)
     {
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
+        TimeData data = GetLiveTimeData(key);
 
         if (data != null)
         {
@@ -201,7 +201,7 @@ public class TimeCounter : MonoBehaviour
             return key;
         }
 
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
+        TimeData data = GetLiveTimeData(key);
         
         if (data != null)
         {
@@ -220,7 +220,7 @@ public class TimeCounter : MonoBehaviour
             return key;
         }
 
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
+        TimeData data = GetLiveTimeData(key);
         
         if (data != null)
         {
@@ -243,7 +243,7 @@ public class TimeCounter : MonoBehaviour
             return key;
         }
 
-        TimeData data = listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
+        TimeData data = GetLiveTimeData(key);
         
         if (data != null)
         {
@@ -389,6 +389,14 @@ public class TimeCounter : MonoBehaviour
     {
         iIndex = (++iIndex) < int.MaxValue ? iIndex : 0;
         return iIndex;
+    }
+
+    /// <summary>
+    /// 按ID查找计时器, 不含待删队列中的
+    /// </summary>
+    private static TimeData GetLiveTimeData(int key)
+    {
+        return listData.FirstOrDefault(n => (n.iIndex == key && !listDeleBuffer.Contains(n)));
     }
 
     /// <summary >
