@@ -1182,7 +1182,6 @@ public class MissionData {
 						con = arrCurrentMissionData[index];
 						if ( con != null ) {
 							con.ParseMissionSaveData(arr[index]);
-							AddCollectDataToList(con.dataMission);
 						}
 					}
 				}
